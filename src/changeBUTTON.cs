@@ -144,28 +144,28 @@ public class changeBUTTON : MonoBehaviour {
 			SpriteState sprs = new SpriteState ();
 			// Resources paths are matched against the asset names, so the folder and file spelling
 			// here must match the files exactly.
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/button_down");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/button_down");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 1);				//設定值為1(當1下被設定時即記憶體擷取1)
 		}
 		if (tog2.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/button001");		//利用Resources.Load來載入圖片
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/button002");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/button002");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 2);
 		}
 		if (tog3.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/heart");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/heart2");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/heart2");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 3);
 		}
 		if (tog4.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/vecto_up");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/vecto_down");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/vecto_down");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 4);
 		}
@@ -173,28 +173,28 @@ public class changeBUTTON : MonoBehaviour {
 		if (tog5.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/panda_01");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/panda_09");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/panda_09");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 5);
 		}
 		if (tog6.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/Mario1UP");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/Mario2UP");			//(sprites 大小寫都要跟檔案同)
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/Mario2UP");			//(Sprites 大小寫都要跟檔案同)
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 6);
 		}
 		if (tog7.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/shizi01");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/shizi02");		
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/shizi02");		
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 7);
 		}
 		if (tog8.isOn) {
 			button.GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Sprites/Ironman02");		
 			SpriteState sprs = new SpriteState ();
-			sprs.pressedSprite = Resources.Load<Sprite> ("sprites/Ironman01");			
+			sprs.pressedSprite = Resources.Load<Sprite> ("Sprites/Ironman01");			
 			button.GetComponent<Button>().spriteState = sprs;
 			PlayerPrefs.SetFloat ("whichbutton", 8);
 		}

@@ -136,14 +136,15 @@ public class GameTests
 	public void picked_skin_dresses_the_tap_button_and_comes_back_at_the_next_launch ()
 	{
 		PlayerPrefs.SetInt ("gem", 400);
-		Assert.Contains ("  tog1 on", play ("shop"));
-		Assert.StartsWith ("buttontog05 lies over tog5", play ("skin 5"));
-		play ("buy 5", "skin 5");
+		Assert.Contains ("button sprite button_up, pressed button_down", play ());
+		Assert.StartsWith ("buttontog05 lies over tog5", play ("shop", "skin 5"));
+		Assert.Contains ("button sprite panda_01, pressed panda_09", play ("buy 5", "skin 5"));
 		Assert.Equal (5f, PlayerPrefs.GetFloat ("whichbutton"));
 		game = null;
 		string screen = play ("shop");
 		Assert.Contains ("  tog1 off", screen);
 		Assert.Contains ("  tog5 on", screen);
+		Assert.Contains ("button sprite panda_01, pressed panda_09", screen);
 	}
 
 	[Fact]
