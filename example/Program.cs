@@ -57,11 +57,12 @@ public class Program
 		shop.shop = add ("shop", null);
 		shop.shop.SetActive (false);
 		for (int i = 1; i <= 8; i++) {
+			int price = (i - 1) * 100;
 			Toggle toggle = add ("tog" + i, shop.shop).AddComponent<Toggle> ();
 			toggles.Add (toggle);
-			GameObject buy = text ("buttontog0" + i, shop.shop, (i - 1) * 100 + " gems");
+			GameObject buy = text ("buttontog0" + i, shop.shop, price + " gems");
 			set (shop, "tog" + i, toggle);
-			set (shop, "tog" + i + "price", (i - 1) * 100);
+			set (shop, "tog" + i + "price", price);
 			set (shop, "buttontog0" + i, buy);
 			clickable ("buy " + i, buy, (Action) Delegate.CreateDelegate (typeof (Action), shop, "bttog0" + i));
 		}
@@ -156,6 +157,7 @@ public class Program
 	public string run (string line)
 	{
 		string[] words = line.Split ((char[]) null, StringSplitOptions.RemoveEmptyEntries);
+		string key = string.Join (" ", words);
 		double number = 1;
 		if (words.Length == 0 || words.Length > 2 || words.Length == 2 && !double.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
 			return commands + "\n";
@@ -168,8 +170,8 @@ public class Program
 				frame ();
 		else if (words[0] == "skin" && clicks.ContainsKey ("buy " + number))
 			said = skin ((int) number);
-		else if (clicks.ContainsKey (string.Join (" ", words)))
-			said = click (string.Join (" ", words));
+		else if (clicks.ContainsKey (key))
+			said = click (key);
 		else
 			return commands + "\n";
 		return said + screen ();
@@ -179,14 +181,18 @@ public class Program
 	{
 		StringBuilder screen = new StringBuilder ("----\n");
 		foreach (GameObject go in scene.Where (shown)) {
+			Text label = go.GetComponent<Text> ();
+			Toggle toggle = go.GetComponent<Toggle> ();
+			Image image = go.GetComponent<Image> ();
+			Button button = go.GetComponent<Button> ();
 			screen.Append (panels[go] == null ? "" : "  ").Append (go.name);
-			if (go.GetComponent<Text> () != null)
-				screen.Append (" \"" + go.GetComponent<Text> ().text.Replace ("\n", "\\n") + "\"");
-			if (go.GetComponent<Toggle> () != null)
-				screen.Append (go.GetComponent<Toggle> ().isOn ? " on" : " off");
-			if (go.GetComponent<Image> () != null)
-				screen.Append (" sprite " + (go.GetComponent<Image> ().sprite?.name ?? "none") + ", pressed " + (go.GetComponent<Button> ().spriteState.pressedSprite?.name ?? "none"));
-			if (go.GetComponent<Button> () != null)
+			if (label != null)
+				screen.Append (" \"" + label.text.Replace ("\n", "\\n") + "\"");
+			if (toggle != null)
+				screen.Append (toggle.isOn ? " on" : " off");
+			if (image != null)
+				screen.Append (" sprite " + (image.sprite?.name ?? "none") + ", pressed " + (button.spriteState.pressedSprite?.name ?? "none"));
+			if (button != null)
 				screen.Append (" [button]");
 			screen.AppendLine ();
 		}
