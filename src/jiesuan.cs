@@ -61,10 +61,10 @@ public class jiesuan : MonoBehaviour {			//共享給所有的檔案
 		// added once here and saved at once.
 		changeBUTTON.gem += addgem;												//累加寶石至介面上＋＝
 		PlayerPrefs.SetInt ("gem", changeBUTTON.gem);							//存取後再切換回首頁進行TOOGLE再次抓取時，不會是第一次抓取時的原值，以免覆寫結果
-		rewShow_placeholder();
+		addRewshow();
 	}
 
-	void rewShow_placeholder()
+	void addRewshow()
 	{
 		// Adds 0 to 99 per restart, so rewshow grows until it passes 100 and the reward button
 		// appears.
