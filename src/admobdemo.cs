@@ -33,7 +33,6 @@ public class admobdemo : MonoBehaviour
 		ad.nativeBannerEventHandler += onNativeBannerEvent;
 		ad.initAdmob ("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 		ad.setGender (AdmobGender.MALE);
-		string[] keywords = new string[] { "game", "crash", "male game" };		//關鍵字宣告
 	   
 	}
 
