@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class click : MonoBehaviour {
 
 	public GameObject Click_Num;
-	public float x;									//寫浮點數
+	public float timeleft;							//寫浮點數
 	public static int c_num=0;						//為了讓jiesuan進行分數結果算判斷輸出文字，所以寫成static；
 	public GameObject shopbutton;					//因為直接抓不到TOOGLE物件
 
@@ -24,12 +24,12 @@ public class click : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Copied each frame so taps stop counting once the time reaches 0 or below.
-		x = click_time.maxtime;						//預設維maxtime為10秒
+		timeleft = click_time.maxtime;				//預設維maxtime為10秒
 	}
 
 	public void Onclick()
 	{
-		if (x > 0) {									//遊戲中(原為10秒)
+		if (timeleft > 0) {								//遊戲中(原為10秒)
 			Time.timeScale = 1;							//按了後將時間改為1倍速
 			c_num += 1;									//把上面的數字+1
 			// Gems earned equal the tap count, e.g. 85 taps give 85 gems before any reward
